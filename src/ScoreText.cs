@@ -10,13 +10,12 @@ public class ScoreText : MonoBehaviour
 	// Use this for initialization
 	void Start()
 	{
-		// Read once at start, so later changes to Death are not seen here.
-		isDead = Player.GetComponent<CloudInteraction>().Death;
 	}
 
 	// Update is called once per frame
 	void Update()
 	{
+		isDead = Player.GetComponent<CloudInteraction>().Death;
 		// Score is fetched every frame, so the text follows each point as it is added.
 		if (!isDead)
 		{
