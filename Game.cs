@@ -1,4 +1,4 @@
-// The start: builds the scene from the scripts of src/ and plays it in the terminal.
+// The start: builds the scene and plays it in the terminal.
 using System;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -35,7 +35,7 @@ public static class Game
 		new GameObject("Spawn").AddComponent<Spawn>().Patterns = [Pattern(0), Pattern(1)];
 	}
 
-	// Clouds 1.5 apart: only the green one lets the player through.
+	// Clouds 1.5 apart: only green lets the player by.
 	static GameObject Pattern(int p)
 	{
 		GameObject pattern = Place("Pattern " + p, null, 50, 0);

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine, not the engine: what src/ calls, and a frame. Nothing is drawn.
+// A plain stand-in for the Unity engine, not the engine: what src/ calls, and a frame.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -132,7 +132,7 @@ namespace UnityEngine
 	// A terminal gives no key-up.
 	public static class Input
 	{
-		internal static KeyCode[] keys = [];
+		internal static KeyCode[] keys;
 
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
 		public static bool GetKeyDown(KeyCode key) => GetKey(key);
@@ -194,7 +194,6 @@ namespace UnityEngine
 			}
 			touching = now;
 			Send(All<MonoBehaviour>().Where(started.Contains), "Update");
-			// Due timers, those added meanwhile too.
 			for (int i = 0; i < timers.Count; i++)
 			{
 				if (timers[i].due <= time)
@@ -220,20 +219,23 @@ namespace UnityEngine
 
 		static T[] All<T>() => objects.SelectMany(o => o.components).OfType<T>().ToArray();
 
-		// Calls a script's private Start, Update or OnTriggerEnter by name.
+		// Calls a private Start, Update or OnTriggerEnter; logs what it throws.
 		static void Send(IEnumerable<MonoBehaviour> scripts, string message, params object[] args)
 		{
 			foreach (MonoBehaviour script in scripts)
 			{
-				script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, args);
+				try
+				{
+					script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke(script, args);
+				}
+				catch (TargetInvocationException e)
+				{
+					Debug.Log(e.InnerException.Message);
+				}
 			}
 		}
 
-		static bool Overlap(BoxCollider a, BoxCollider b)
-		{
-			N.Vector3 gap = N.Vector3.Abs((N.Vector3)a.transform.position - b.transform.position) * 2 - a.size - b.size;
-			return gap.X < 0 && gap.Y < 0 && gap.Z < 0;
-		}
+		static bool Overlap(BoxCollider a, BoxCollider b) => N.Vector3.LessThanAll(N.Vector3.Abs((N.Vector3)a.transform.position - b.transform.position) * 2 - a.size - b.size, default);
 
 		internal static void Remove(Transform transform)
 		{

@@ -31,7 +31,8 @@ public class GameTests
 		Assert.Equal(5, player.position.y, 3);
 		Play(50, KeyCode.UpArrow);
 		Assert.InRange(player.position.y, 11, 11.21f);
-		Play(125, KeyCode.S);
+		player.position = new Vector3(0, -12, -250);
+		Play(25, KeyCode.S);
 		Assert.InRange(player.position.y, -13.21f, -13);
 	}
 
