@@ -35,6 +35,10 @@ public class CloudInteraction : MonoBehaviour
 
 	void OnTriggerEnter(Collider other)
 	{
+		if (Death)
+		{
+			return;
+		}
 		// Matched by substring of the collider's name, so any name containing these words triggers
 		// the branch.
 		if (other.name.Contains("red"))

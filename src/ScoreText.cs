@@ -15,6 +15,10 @@ public class ScoreText : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
+		if (!Player)
+		{
+			return;
+		}
 		isDead = Player.GetComponent<CloudInteraction>().Death;
 		// Score is fetched every frame, so the text follows each point as it is added.
 		if (!isDead)

@@ -25,6 +25,8 @@ namespace UnityEngine
 	{
 		public string name;
 
+		public static implicit operator bool(Object exists) => Engine.objects.Contains(exists as GameObject);
+
 		public static void Destroy(GameObject obj, float t = 0) => Engine.timers.Add((Engine.time + t, () => Engine.Remove(obj.transform)));
 
 		public static GameObject Instantiate(GameObject original, Vector3 position, Quaternion rotation)
@@ -119,10 +121,7 @@ namespace UnityEngine
 		public void PlayOneShot(AudioClip clip) => Console.WriteLine(clip.name);
 	}
 
-	public class WaitForSeconds(float seconds)
-	{
-		internal float seconds = seconds;
-	}
+	public record WaitForSeconds(float seconds);
 
 	public enum KeyCode
 	{
@@ -145,9 +144,7 @@ namespace UnityEngine
 
 	public static class Random
 	{
-		static System.Random random = new();
-
-		public static int Range(int min, int max) => random.Next(min, max);
+		public static int Range(int min, int max) => System.Random.Shared.Next(min, max);
 	}
 
 	public static class Debug
@@ -174,8 +171,6 @@ namespace UnityEngine
 		public static void Load(string scene)
 		{
 			objects.Clear();
-			timers.Clear();
-			started.Clear();
 			pending = null;
 			SceneManagement.SceneManager.active = new(scene);
 			SceneManagement.SceneManager.scenes[scene]();
@@ -194,14 +189,10 @@ namespace UnityEngine
 			}
 			touching = now;
 			Send(All<MonoBehaviour>().Where(started.Contains), "Update");
-			for (int i = 0; i < timers.Count; i++)
+			while (timers.Find(t => t.due <= time) is { act: not null } timer)
 			{
-				if (timers[i].due <= time)
-				{
-					Action act = timers[i].act;
-					timers.RemoveAt(i--);
-					act();
-				}
+				timers.Remove(timer);
+				timer.act();
 			}
 			if (pending != null)
 			{
@@ -211,7 +202,7 @@ namespace UnityEngine
 
 		internal static void Resume(MonoBehaviour owner, IEnumerator routine)
 		{
-			if (objects.Contains(owner.gameObject) && routine.MoveNext())
+			if (owner.gameObject && routine.MoveNext())
 			{
 				timers.Add((time + ((WaitForSeconds)routine.Current).seconds, () => Resume(owner, routine)));
 			}
@@ -241,10 +232,7 @@ namespace UnityEngine
 		{
 			objects.Remove(transform.gameObject);
 			transform.parent?.children.Remove(transform);
-			foreach (Transform child in transform.children.ToArray())
-			{
-				Remove(child);
-			}
+			transform.children.ToList().ForEach(Remove);
 		}
 	}
 }
