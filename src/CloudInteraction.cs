@@ -23,7 +23,7 @@ public class CloudInteraction : MonoBehaviour
     {
 		if (Death)
 		{
-            // Moves child 0, which Lose has already destroyed; the speed grows by one every frame,
+            // Moves child 0, the body after the seat's deferred Destroy; the speed grows by one every frame,
             // so the fall accelerates.
             transform.GetChild(0).transform.Translate(0, 1 * Time.deltaTime * fallSpeed, 0);
             fallSpeed++;
