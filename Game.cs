@@ -28,7 +28,7 @@ public static class Game
 		pass.isTrigger = true;
 		pass.size = new Vector3(1, 100, 1);
 		pass.gameObject.AddComponent<PassCloud>();
-		new GameObject("GameController").AddComponent<GameController>().Player = player;
+		new GameObject("GameController").AddComponent<GameController>();
 		ScoreText score = new GameObject("Score").AddComponent<ScoreText>();
 		score.Player = player;
 		Texts = [score.scoreText = new Text(), interaction.QuitText = new Text()];
